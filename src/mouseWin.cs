@@ -32,14 +32,10 @@ public class mouseWin : MonoBehaviour
             {
                 mwin.SetActive(true);
                 c_lose.SetActive(true);
+                theCatCam.GetComponent<UnityStandardAssets.ImageEffects.ScreenOverlay>().enabled = false;
+                StartCoroutine(Waitfor(5.0f));
             }
         }
-        // This runs for any collider, whatever the cheese count or tag.
-        theCatCam.GetComponent<UnityStandardAssets.ImageEffects.ScreenOverlay>().enabled = false;
-        // Calling an iterator method without StartCoroutine runs none of its body, so no scene
-        // loads from here.
-        Waitfor(5.0f);
-        
     }
 
     IEnumerator Waitfor(float waitTime)

@@ -89,6 +89,32 @@ public class JobTests
         Assert.Contains("1 /3", output.ToString());
     }
 
+    [Fact]
+    public void MouseWinsAtTheGoalOnlyWithThreeCheeses()
+    {
+        mouseWin goal = Make("goal").AddComponent<mouseWin>();
+        goal.mwin = Hidden("mwin");
+        goal.c_lose = Hidden("c_lose");
+        goal.theCatCam = CatCam();
+        goal.sceneName = "end";
+        GameObject mouse = Make("mouse", "mouse");
+        Cheese_Controller.CheeseCount = 2;
+        Engine.Touch(mouse, goal.gameObject, "OnTriggerEnter");
+        Engine.Step(6);
+        Assert.False(goal.mwin.activeSelf || goal.c_lose.activeSelf);
+        Assert.True(goal.theCatCam.GetComponent<ScreenOverlay>().enabled);
+        Assert.Null(SceneManager.loadedScene);
+
+        Cheese_Controller.CheeseCount = 3;
+        Engine.Touch(mouse, goal.gameObject, "OnTriggerEnter");
+        Assert.True(goal.mwin.activeSelf && goal.c_lose.activeSelf);
+        Assert.False(goal.theCatCam.GetComponent<ScreenOverlay>().enabled);
+        Engine.Step(4.5f);
+        Assert.Null(SceneManager.loadedScene);
+        Engine.Step(0.5f);
+        Assert.Equal("end", SceneManager.loadedScene);
+    }
+
     // The cat's eye at the origin looks along +z at theMouse, tagged mouseL.
     static Raycast CatEye(GameObject theMouse)
     {
