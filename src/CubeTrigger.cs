@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -27,10 +28,6 @@ public class CubeTrigger : MonoBehaviour
         Debug.DrawRay(transform.position, transform.forward * 50, Color.green);
     }
 
-    /// <summary>
-    /// StartTime is set just before the comparison, so the condition holds only for a negative
-    /// CountTime; otherwise no scene loads from here.
-    /// </summary>
     void OnTriggerEnter(Collider other)
     {
         if (other.CompareTag("mouse"))
@@ -42,12 +39,13 @@ public class CubeTrigger : MonoBehaviour
             theMouse_trapped.SetActive(true);
             catWins.SetActive(true);
 
-            StartTime = Time.time;
-            if (Time.time > StartTime + CountTime)
-            {
-                SceneManager.LoadScene(sceneName);
-            }
+            StartCoroutine(Waitfor(CountTime));
 
         }
+    }
+    IEnumerator Waitfor (float waitTime)
+    {
+        yield return new WaitForSeconds (waitTime);
+        SceneManager.LoadScene(sceneName);
     }
 }

@@ -164,6 +164,28 @@ public class JobTests
         Assert.Null(SceneManager.loadedScene);
     }
 
+    [Fact]
+    public void CubeTrapLoadsItsSceneCountTimeAfterItSprings()
+    {
+        GameObject theMouse = Make("mouse", "mouse");
+        CubeTrigger trap = Make("cube").AddComponent<CubeTrigger>();
+        trap.theMouse = theMouse;
+        trap.theMouse_trapped = Hidden("trapped");
+        trap.theMouse_trapped.transform.parent = theMouse.transform;
+        trap.catWins = Hidden("catWins");
+        trap.CountTime = 3;
+        trap.sceneName = "end";
+        Engine.Step(1);
+        Engine.Touch(theMouse, trap.gameObject, "OnTriggerEnter");
+        Assert.Null(trap.theMouse_trapped.transform.parent);
+        Assert.True(trap.theMouse_trapped.activeSelf && trap.catWins.activeSelf);
+        Assert.False(theMouse.activeSelf);
+        Engine.Step(2.5f);
+        Assert.Null(SceneManager.loadedScene);
+        Engine.Step(0.5f);
+        Assert.Equal("end", SceneManager.loadedScene);
+    }
+
     static GameObject Prop<T>(string name) where T : Component
     {
         GameObject prop = Make(name);
