@@ -70,6 +70,21 @@ public class JobTests
     }
 
     [Fact]
+    public void ArrowSetsWalkAndReleaseSetsIdle()
+    {
+        Animator animator = new GameObject("mouse").AddComponent<WalkingMouse>().gameObject.AddComponent<Animator>();
+        Input.Hold(KeyCode.LeftArrow);
+        Engine.Step(0.1f);
+        Assert.True(animator.GetBool("walk") && !animator.GetBool("idle"));
+        Input.Release(KeyCode.LeftArrow);
+        Engine.Step(0.1f);
+        Assert.True(animator.GetBool("idle") && !animator.GetBool("walk"));
+        Input.Hold(KeyCode.UpArrow);
+        Engine.Step(0.1f);
+        Assert.True(animator.GetBool("walk") && !animator.GetBool("idle"));
+    }
+
+    [Fact]
     public void MouseCollectsCheeseAndTheHudCountsIt()
     {
         StringWriter output = new StringWriter();

@@ -17,14 +17,14 @@ public class WalkingMouse : MonoBehaviour {
     {
         if (Input.GetButton("Vertical") || Input.GetButton("Horizontal"))
         {
-            // Only sets whichever bool applies and never clears the other, so both can end up
-            // true.
             mouseAnimator.SetBool("walk", true);
+            mouseAnimator.SetBool("idle", false);
             Debug.Log("I AM WALKING ");
         }
         else
         {
             mouseAnimator.SetBool("idle", true);
+            mouseAnimator.SetBool("walk", false);
             Debug.Log("I AM NOT WALKING ");
 
         }
