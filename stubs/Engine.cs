@@ -164,18 +164,18 @@ public static class GUI
     public static void Box(Rect position, string text) => Console.WriteLine(text);
 }
 
+// Where a box would be drawn: nothing is drawn.
 public struct Rect
 {
-    public float x, y, width, height;
-
-    public Rect(float x, float y, float width, float height) => (this.x, this.y, this.width, this.height) = (x, y, width, height);
+    public Rect(float x, float y, float width, float height)
+    {
+    }
 }
 
+// What a ray would be drawn in: nothing is drawn.
 public struct Color
 {
-    public float r, g, b, a;
-
-    public static Color green => new Color { g = 1, a = 1 };
+    public static Color green => new Color();
 }
 
 public struct Vector3

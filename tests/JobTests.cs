@@ -266,31 +266,18 @@ public class JobTests
         Assert.All(pieces, p => Assert.True(p.GetComponent<SphereCollider>() != null && p.GetComponent<Rigidbody>() != null));
     }
 
-    static RandomAudioPlay Pot()
+    [Fact]
+    public void HitPlaysARandomClipUnlessOneIsPlaying()
     {
         RandomAudioPlay pot = Make("pot").AddComponent<RandomAudioPlay>();
         pot.mouse = "mouse";
         pot.myClips = new[] { AudioClip.Create("bang", 44100, 1, 44100, false), AudioClip.Create("clang", 44100, 1, 44100, false) };
+        GameObject mouse = Make("mouse", "mouse");
         Engine.Step(0.5f);
-        return pot;
-    }
-
-    [Fact]
-    public void HitPlaysARandomClip()
-    {
-        RandomAudioPlay pot = Pot();
-        Engine.Touch(Make("mouse", "mouse"), pot.gameObject, "OnTriggerEnter");
-        Assert.Equal(1, pot.hit_taken);
+        Engine.Touch(mouse, pot.gameObject, "OnTriggerEnter");
         Assert.True(pot.source.isPlaying);
         Assert.Contains(pot.source.clip, pot.myClips);
-    }
 
-    [Fact]
-    public void HitWhileAClipPlaysStartsNone()
-    {
-        RandomAudioPlay pot = Pot();
-        GameObject mouse = Make("mouse", "mouse");
-        Engine.Touch(mouse, pot.gameObject, "OnTriggerEnter");
         Engine.Step(0.5f);
         Engine.Touch(mouse, pot.gameObject, "OnTriggerEnter");
         Assert.Equal(2, pot.hit_taken);
