@@ -39,6 +39,15 @@ public class JobTests
         return cam.AddComponent<Camera>();
     }
 
+    // Nothing has loaded half a second before the wait is over, and sceneName has once it is.
+    static void LoadsAfter(float seconds, string sceneName)
+    {
+        Engine.Step(seconds - 0.5f);
+        Assert.Null(SceneManager.loadedScene);
+        Engine.Step(0.5f);
+        Assert.Equal(sceneName, SceneManager.loadedScene);
+    }
+
     // As the designer sets a field in the inspector.
     static void Set(Component script, string field, object value) => script.GetType().GetField(field).SetValue(script, value);
 
@@ -124,10 +133,7 @@ public class JobTests
         Engine.Touch(mouse, goal.gameObject, "OnTriggerEnter");
         Assert.True(goal.mwin.activeSelf && goal.c_lose.activeSelf);
         Assert.False(goal.theCatCam.GetComponent<ScreenOverlay>().enabled);
-        Engine.Step(4.5f);
-        Assert.Null(SceneManager.loadedScene);
-        Engine.Step(0.5f);
-        Assert.Equal("end", SceneManager.loadedScene);
+        LoadsAfter(5, "end");
     }
 
     // The cat's eye at the origin looks along +z at theMouse, tagged mouseL.
@@ -158,10 +164,7 @@ public class JobTests
         Assert.True(eye.theMouse_trapped.activeSelf && eye.catWins.activeSelf && eye.mouseLos.activeSelf);
         Assert.False(theMouse.activeSelf);
         Assert.False(eye.theCatCam.GetComponent<ScreenOverlay>().enabled);
-        Engine.Step(4.5f);
-        Assert.Null(SceneManager.loadedScene);
-        Engine.Step(0.5f);
-        Assert.Equal("end", SceneManager.loadedScene);
+        LoadsAfter(5, "end");
     }
 
     [Fact]
@@ -195,10 +198,7 @@ public class JobTests
         Assert.Null(trap.theMouse_trapped.transform.parent);
         Assert.True(trap.theMouse_trapped.activeSelf && trap.catWins.activeSelf);
         Assert.False(theMouse.activeSelf);
-        Engine.Step(2.5f);
-        Assert.Null(SceneManager.loadedScene);
-        Engine.Step(0.5f);
-        Assert.Equal("end", SceneManager.loadedScene);
+        LoadsAfter(3, "end");
     }
 
     static GameObject Prop<T>(string name) where T : Component
@@ -334,10 +334,7 @@ public class JobTests
         timer.CountTime = 3;
         timer.sceneName = "menu";
         Engine.Step(1);
-        Engine.Step(3);
-        Assert.Null(SceneManager.loadedScene);
-        Engine.Step(0.5f);
-        Assert.Equal("menu", SceneManager.loadedScene);
+        LoadsAfter(3.5f, "menu");
     }
 
     [Fact]
