@@ -10,9 +10,9 @@ using Xunit;
 // The engine stand-in and Cheese_Controller keep static state: one test at a time, each from a clean state.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Engine.Reset();
         Cheese_Controller.CheeseCount = 0;
